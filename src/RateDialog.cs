@@ -1,0 +1,23 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class RateDialog : YesNoDialog
+{
+
+    public RateDialog()
+    {
+    }
+
+    public override void OnYesClick()
+    {
+        base.OnYesClick();
+        // Runs after the base Yes handling, then opens the store page.
+        UnLockSDKController.Instance.OpenGooglePlay();
+    }
+
+    public override void OnNoClick()
+    {
+        base.OnNoClick();
+        
+    }
+}

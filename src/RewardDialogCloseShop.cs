@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class RewardDialogCloseShop : Dialog
+{
+
+    public RewardDialogCloseShop()
+    {
+    }
+    
+	protected override void Start () {
+        base.Start();
+	}
+	
+	void Update () {
+		
+	}
+
+    public void ShowAds()
+    {
+        // With ads removed, no reward video is shown.
+        if (UnLockSDKController.Instance.isRemoveAds)
+        {
+            return;
+        }
+
+        // showAdsType is set before the call and also passed as its type string.
+        UnLockSDKController.Instance.showAdsType = 18;
+        UnLockSDKController.Instance.ShowRewardVideoAds("20022_store_rewardvideo",
+            UnLockSDKController.Instance.showAdsType.ToString());
+    }
+}

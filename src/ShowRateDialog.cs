@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class ShowRateDialog : MonoBehaviour
+{
+
+    public ShowRateDialog()
+    {
+    }
+
+    public void Show()
+    {
+       
+    }
+}
