@@ -1,0 +1,5 @@
+public static class GameState
+{
+	public static int currentWorld, currentSubWorld, currentLevel;
+	public static string currentSubWorldName;
+}

@@ -1,0 +1,4 @@
+public static class Scenes
+{
+	public const int GameScene = 3;
+}
