@@ -101,6 +101,7 @@ public class UnLockSDKController : MonoBehaviour
 			DontDestroyOnLoad (go);
 
 			_instance = go.AddComponent<UnLockSDKController> ();
+			_instance.isRemoveAds = PlayerPrefs.GetInt (unlock_key_is_remove_ads, 0) == 1;
 		}
 	}
 	//首次启动
