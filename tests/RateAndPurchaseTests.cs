@@ -33,6 +33,30 @@ public class RateAndPurchaseTests : GameTest
 	}
 
 	[Fact]
+	public void PurchaseIsAskedWithItsItemAndLevelAndPaysOnlyOnTheSdksAnswer()
+	{
+		Installed(0, 0);
+		Launch();
+		GameState.currentWorld = 1;
+		GameState.currentSubWorld = 2;
+		GameState.currentLevel = 3;
+		GameState.currentSubWorldName = "Lake";
+
+		Sdk.CallAndroidPay(3);
+		Engine.Update(1);
+		Assert.Equal("CallPay " + string.Join("|", UnLockSDKController.shopItemID[3], UnLockSDKController.shopItemText[3],
+			UnLockSDKController.shopItemPrice[3], 3, "1_2_3", "1_Lake_3", UnLockSDKController.GAMENAME, "1101"), AndroidJavaObject.calls.Last());
+		Assert.Equal(0, Balance);
+
+		Sdk.AndroidPayFinish("3");
+		Assert.Equal(UnLockSDKController.shopItemCount[3], Balance);
+		Assert.NotNull(GameObject.Find("RewardUnlockAds(Clone)"));
+		Sdk.AndroidPayFinish("7");
+		Sdk.AndroidPayFinish("0");
+		Assert.Equal(UnLockSDKController.shopItemCount[3], Balance);
+	}
+
+	[Fact]
 	public void RemovedAdsStayRemovedAfterARestart()
 	{
 		Installed(0, 0);

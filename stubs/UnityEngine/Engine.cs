@@ -10,7 +10,7 @@ namespace UnityEngine
 {
 	public static class Engine
 	{
-		public const float frameSeconds = 0.1f;
+		const float frameSeconds = 0.1f;
 
 		internal class Pending
 		{
