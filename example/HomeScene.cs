@@ -17,9 +17,9 @@ public static class HomeScene
 		sound.buttonClips = new[] { new AudioClip("button") };
 
 		RewardDialogDaily daily = Prefab<RewardDialogDaily>(DialogType.RewardDaily);
-		daily.receivedGO = Enumerable.Range(0, 8).Select(i => Add<Transform>("Received" + i).gameObject).ToArray();
+		daily.receivedGO = Enumerable.Range(0, 8).Select(i => Hidden("Received" + i)).ToArray();
 		daily.daydGO = Enumerable.Range(0, 8).Select(i => Add<Button>("Day" + i).gameObject).ToArray();
-		daily.DailyHelpContent = Add<Transform>("DailyHelp").gameObject;
+		daily.DailyHelpContent = Hidden("DailyHelp");
 
 		RewardDialogDailyGet dailyGet = Prefab<RewardDialogDailyGet>(DialogType.RewardDailyGet);
 		dailyGet.dailyRewardNum = Add<Text>("DailyRewardNum");
@@ -44,11 +44,16 @@ public static class HomeScene
 		}
 	}
 
-	private static T Add<T>(string name) where T : Component, new()
+	private static GameObject Hidden(string name)
 	{
 		GameObject go = new GameObject(name);
 		go.SetActive(false);
-		return go.AddComponent<T>();
+		return go;
+	}
+
+	private static T Add<T>(string name) where T : Component, new()
+	{
+		return Hidden(name).AddComponent<T>();
 	}
 
 	private static T Prefab<T>(DialogType type) where T : Dialog, new()
