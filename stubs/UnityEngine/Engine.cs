@@ -91,7 +91,7 @@ namespace UnityEngine
 		// Calls a method by name, public or not, as the engine calls Awake, Start, Update and messages.
 		internal static void Call (Component target, string methodName, params object[] args)
 		{
-			if (target.destroyed && methodName != "OnDestroy") {
+			if (target.destroyed) {
 				return;
 			}
 			var key = (target.GetType (), methodName);

@@ -108,7 +108,7 @@ namespace UnityEngine
 		public void SendMessage (string methodName, object value = null)
 		{
 			foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour> ().ToList ()) {
-				Engine.Call (behaviour, methodName, value == null ? new object[0] : new[] { value });
+				Engine.Call (behaviour, methodName, value);
 			}
 		}
 
@@ -121,10 +121,10 @@ namespace UnityEngine
 			Engine.objects.Remove (this);
 			Engine.pending.RemoveAll (p => ReferenceEquals (p.owner?.gameObject, this));
 			foreach (Component component in components) {
-				component.destroyed = true;
 				if (component.awoken) {
 					Engine.Call (component, "OnDestroy");
 				}
+				component.destroyed = true;
 			}
 		}
 	}
