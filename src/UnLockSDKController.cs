@@ -74,6 +74,7 @@ public class UnLockSDKController : MonoBehaviour
 
 	public bool isOpenOtherGame = false;
 	public bool isOtherGameRewardEnable = false;
+	private float otherGameLeaveTime = -1f;
 	public const string unlock_key_is_receive_othergame_reward = "unlock_key_is_receive_othergame_reward";
 
 	public bool isRemoveAds = false;
@@ -576,6 +577,12 @@ public class UnLockSDKController : MonoBehaviour
 				}
 			}
 			//判断是否打开下载游戏并呆满时间
+			//Invoke does not count while the app is in the background, so the time away is checked here
+			if (isOpenOtherGame && otherGameLeaveTime >= 0f && Time.realtimeSinceStartup - otherGameLeaveTime >= 300f) {
+				this.CancelInvoke ("ChangeGetOtherGameReward");
+				ChangeGetOtherGameReward ();
+			}
+			otherGameLeaveTime = -1f;
 
 			if (isOpenOtherGame && isOtherGameRewardEnable) {
 				Debug.Log("===>>OnApplicationFocus 领取下载其他游戏奖励");
@@ -600,6 +607,7 @@ public class UnLockSDKController : MonoBehaviour
 					Debug.Log ("===>>OnApplicationFocus 开始计时下载其他游戏奖励");
 
 					this.Invoke ("ChangeGetOtherGameReward", 300f);
+					otherGameLeaveTime = Time.realtimeSinceStartup;
 				} else {
 					Debug.Log("===>>OnApplicationFocus 下载其他游戏奖励已领取");
 				}

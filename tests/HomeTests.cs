@@ -53,6 +53,7 @@ public class HomeTests : GameTest
 
 		Assert.Equal(0, BalanceAfterLinkAndAway(299));
 		Assert.Equal(199, BalanceAfterLinkAndAway(300));
+		Engine.Update(300);
 		Assert.Equal(199, BalanceAfterLinkAndAway(300));
 	}
 }

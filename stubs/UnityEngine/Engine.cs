@@ -22,12 +22,20 @@ namespace UnityEngine
 
 		internal static readonly List<GameObject> objects = new List<GameObject> ();
 		internal static readonly List<Pending> pending = new List<Pending> ();
-		static double time;
+		static double time, away;
+		static bool focused = true;
+
+		// Seconds since the start by the phone's clock, which goes on while the app is in the background.
+		internal static double Realtime { get { return time + away; } }
 
 		// Runs frames until the clock has moved on by the given seconds: pending Starts, then Updates,
-		// then due coroutine steps, Invokes and queued messages.
+		// then due coroutine steps, Invokes and queued messages. In the background no frame runs.
 		public static void Update (float seconds)
 		{
+			if (!focused) {
+				away += seconds;
+				return;
+			}
 			for (double end = time + seconds; time < end - 1e-6;) {
 				time += Math.Min (frameSeconds, end - time);
 				foreach (Component component in Live ().Where (c => !c.started)) {
@@ -48,6 +56,7 @@ namespace UnityEngine
 		// The player leaves the app (false) or comes back to it (true).
 		public static void Focus (bool focus)
 		{
+			focused = focus;
 			foreach (Component component in Live ()) {
 				Call (component, "OnApplicationFocus", focus);
 			}
@@ -58,6 +67,7 @@ namespace UnityEngine
 		{
 			objects.ToList ().ForEach (o => o.Remove ());
 			pending.Clear ();
+			focused = true;
 			SceneManagement.SceneManager.active = 0;
 			PlayerPrefs.Save ();
 		}

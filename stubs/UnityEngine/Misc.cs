@@ -1,4 +1,4 @@
-// Stand-in for the small parts of the Unity engine that the scripts call: Debug, audio, UI, scenes and
+// Stand-in for the small parts of the Unity engine that the scripts call: Debug, Time, audio, UI, scenes and
 // the GameCenter namespace. The console stands in for the log, the speaker and the screen.
 using System;
 
@@ -15,6 +15,11 @@ namespace UnityEngine
 		{
 			Console.Error.WriteLine (message);
 		}
+	}
+
+	public static class Time
+	{
+		public static float realtimeSinceStartup { get { return (float)Engine.Realtime; } }
 	}
 
 	public class AudioClip : Object
