@@ -63,7 +63,7 @@ public class HomeController : BaseController
         if (UnLockSDKController.Instance.isRemoveAds)
             return;
 
-        UnLockSDKController.Instance.showAdsType = 16;
+        UnLockSDKController.Instance.showAdsType = UnLockSDKController.showAdsType_video_main;
 		UnLockSDKController.Instance.ShowRewardVideoAds("20022_main_rewardvideo", UnLockSDKController.Instance.showAdsType.ToString());
 	}
 

@@ -24,7 +24,7 @@ public class RewardDialogCloseShop : Dialog
         }
 
         // showAdsType is set before the call and also passed as its type string.
-        UnLockSDKController.Instance.showAdsType = 18;
+        UnLockSDKController.Instance.showAdsType = UnLockSDKController.showAdsType_shop_close;
         UnLockSDKController.Instance.ShowRewardVideoAds("20022_store_rewardvideo",
             UnLockSDKController.Instance.showAdsType.ToString());
     }

@@ -363,7 +363,7 @@ public class UnLockSDKController : MonoBehaviour
 			GameState.currentSubWorld = Prefs.unlockedSubWorld;
 			GameState.currentLevel = Prefs.unlockedLevel;
 
-			CUtils.LoadScene (3, true);
+			CUtils.LoadScene (Scenes.GameScene, true);
 		} 
 
 		if (is_new_day_login) {//日常登陆奖励
@@ -417,12 +417,12 @@ public class UnLockSDKController : MonoBehaviour
 
 		System.Random rndm = new System.Random ();
 
-		if (type >= 1 && type <= 7) {
+		if (type >= showAdsType_daily_1 && type <= showAdsType_daily_7) {
 			string mkey = unlock_key_receive_reward_day_ + Instance.current_receivedRewardDay;
 			Debug.Log ("===>>DailyReward_Get,mkey:" + mkey);
 			PlayerPrefs.SetInt (mkey, 1);
 			rewardCount = dailyReward [type - 1] * 2;
-		} else if (type >= 8 && type <= showAdsType_video_drink) {
+		} else if (type >= showAdsType_shop && type <= showAdsType_video_drink) {
 			switch (type) {
 			case UnLockSDKController.showAdsType_shop://商店标志，[23,28]
 				rewardCount = rndm.Next (23, 29);
