@@ -454,7 +454,7 @@ public class UnLockSDKController : MonoBehaviour
 			rewardCount = rndm.Next (25, 51);
 		} else if (type == UnLockSDKController.showAdsType_shop_item)//观看某个道具广告奖励[15,25]
 		{
-			rewardCount = rndm.Next (showAdsType_video_none, 26);
+			rewardCount = rndm.Next (15, 26);
 		} else if (type == UnLockSDKController.showAdsType_shop_close)//领取商店关闭奖励[20,30]
 		{
 			rewardCount = rndm.Next (20, 31);
