@@ -62,11 +62,13 @@ namespace UnityEngine
 			}
 		}
 
-		// The app is closed: every object is destroyed and pending work dropped; PlayerPrefs are saved.
+		// The app is closed: every object is destroyed, pending work dropped and the clock restarts with
+		// the next launch; PlayerPrefs are saved.
 		public static void Quit ()
 		{
 			objects.ToList ().ForEach (o => o.Remove ());
 			pending.Clear ();
+			time = away = 0;
 			focused = true;
 			SceneManagement.SceneManager.active = 0;
 			PlayerPrefs.Save ();
