@@ -514,10 +514,8 @@ public class UnLockSDKController : MonoBehaviour
 
 	private int GetRewardByPayType (int type)
 	{
-		int rewardCount = 0;
 		if (type > 0 && type < shopItemCount.Length) {
-			rewardCount = shopItemCount [type];
-			return rewardCount;
+			return shopItemCount [type];
 		}
 
 		return 0;
