@@ -4,10 +4,6 @@ using UnityEngine.UI;
 public class RateDialog : YesNoDialog
 {
 
-    public RateDialog()
-    {
-    }
-
     public override void OnYesClick()
     {
         base.OnYesClick();

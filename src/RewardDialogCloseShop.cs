@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class RewardDialogCloseShop : Dialog
 {
-
-    public RewardDialogCloseShop()
-    {
-    }
     
 	protected override void Start () {
         base.Start();

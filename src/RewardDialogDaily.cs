@@ -17,10 +17,6 @@ public class RewardDialogDaily : Dialog
     /// </summary>
     private int keep_login_days, receive_reward_days;
 
-    public RewardDialogDaily()
-    {
-    }
-
     
 
     protected override void Start()

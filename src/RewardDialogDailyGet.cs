@@ -9,10 +9,6 @@ public class RewardDialogDailyGet : Dialog
     public GameObject watchAdsGO;
     
 
-    public RewardDialogDailyGet()
-    {
-    }
-
     protected override void Start()
     {
         base.Start();

@@ -8,10 +8,6 @@ public class RewardDialogUnlockAds : Dialog
     public GameObject rewardContentGO;
 
 
-    public RewardDialogUnlockAds()
-    {
-    }
-
     protected override void Start()
     {
         base.Start();

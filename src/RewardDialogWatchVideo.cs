@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class RewardDialogWatchVideo : Dialog
 {
-
-    public RewardDialogWatchVideo()
-    {
-    }
     
 	protected override void Start () {
         base.Start();

@@ -3,10 +3,6 @@ using UnityEngine;
 public class ShowRateDialog : MonoBehaviour
 {
 
-    public ShowRateDialog()
-    {
-    }
-
     public void Show()
     {
         DialogController.instance.ShowDialog(DialogType.Rate, DialogShow.OVER_CURRENT);
